@@ -36,14 +36,11 @@ public class LevelSelection : MonoBehaviour {
         }
     private void updateLevels()
     {
-        if (CompletedLevel < 15)
+        // This unlocks buttons 0 through CompletedLevel, so with 2 it unlocks three buttons; past the
+        // last button, every button unlocks.
+        for (int i = 0; i <= CompletedLevel && i < levels.Length; i++)
         {
-            // This unlocks buttons 0 through CompletedLevel. With 2 it unlocks three buttons, so
-            // the array needs CompletedLevel + 1 entries.
-            for (int i = 0; i <= CompletedLevel; i++)
-            {
-                levels[i].interactable = true;
-            }
+            levels[i].interactable = true;
         }
     }
 }

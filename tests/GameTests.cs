@@ -95,6 +95,8 @@ public class GameTests
         PlayerPrefs.SetInt("LevelCompleted", 2);
         LevelSelection selection = Script<LevelSelection>(3);
         Assert.Equal(Enumerable.Range(0, 15).Select(i => i < 3), selection.levels.Select(level => level.interactable));
+        PlayerPrefs.SetInt("LevelCompleted", 15);
+        Assert.All(Script<LevelSelection>(3).levels, level => Assert.True(level.interactable));
     }
 
     [Fact]
