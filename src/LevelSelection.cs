@@ -23,12 +23,12 @@ public class LevelSelection : MonoBehaviour {
 	void Update () {
 		
 	}
-    public void LevelSelect(GameObject name)
+    public void LevelSelect(GameObject button)
     {
        gameObject.GetComponent<AudioSource>().Play();
        int i;
        // The button object's name must be the level number; a name that fails to parse gives 0.
-       int.TryParse(name.name,out i);
+       int.TryParse(button.name,out i);
        Debug.Log(i);
        PlayerPrefs.SetInt("SelectedLevel", i);
         AdsManager.ShowAdmobInterstitial();
